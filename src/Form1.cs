@@ -15,6 +15,7 @@ namespace PhotoLineScriptD
 		public static void Main()
 		{
 			Export();
+			System.Windows.Forms.Application.Run(new Form1());
 		}
 
 		public static void Test()
@@ -24,6 +25,11 @@ namespace PhotoLineScriptD
 		public Form1()
 		{
 			InitializeComponent();
+		}
+
+		private static void ExportLayer(PhotoLine.IPLLayer layer, string filePath)
+		{
+			layer.Export(filePath + @"\" + layer.Name + ".png");
 		}
 
 		private static void ExportChildren(PhotoLine.IPLLayer layer, string filePath)
@@ -40,7 +46,7 @@ namespace PhotoLineScriptD
 
 		private static void Export()
 		{
-			PhotoLine.Application photoLine = (PhotoLine.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new System.Guid("778B9D87-C8BB-475B-B0D6-53C2650DF6A3")));
+			PhotoLine.Application photoLine = new PhotoLine.Application();
 			
 			if (photoLine != null)
 			{
